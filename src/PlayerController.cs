@@ -49,9 +49,9 @@ public class PlayerController : MonoBehaviour
 			{
 				velocity *= velocityFalloff;
 			}
-			if(velocity.y > -maxSpeed * sideMovementFactor)
+			if(velocity.y > -maxSpeed * backMovementFactor)
 			{
-				velocity.y -= accelerationRate * sideMovementFactor;
+				velocity.y -= accelerationRate * backMovementFactor;
 			}
 		}
 		// Coasting damps speed every frame. At 0.9, a speed of 50 falls to about 17 after ten
