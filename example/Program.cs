@@ -95,7 +95,7 @@ public static class Program
 		Application.level = null;
 		GameObject.all.Clear();
 		started.Clear();
-		if (level is 0 or "Menu")
+		if (level is 0)
 		{
 			new GameObject("Menu").AddComponent<Menu>();
 			return;
