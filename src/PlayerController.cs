@@ -66,28 +66,28 @@ public class PlayerController : MonoBehaviour
 
 		if(Input.GetKey(KeyCode.A))
 		{
-			if(velocityRotation.z > 0)
-			{
-				velocityRotation *= velocityFalloff;
-			}
-			if(velocityRotation.z > -maxRotationSpeed)
-			{
-				velocityRotation.z +=  rotationRate;
-			}
-		}
-		if(Input.GetKey(KeyCode.D))
-		{
 			if(velocityRotation.z < 0)
 			{
 				velocityRotation *= velocityFalloff;
 			}
 			if(velocityRotation.z < maxRotationSpeed)
 			{
+				velocityRotation.z +=  rotationRate;
+			}
+		}
+		if(Input.GetKey(KeyCode.D))
+		{
+			if(velocityRotation.z > 0)
+			{
+				velocityRotation *= velocityFalloff;
+			}
+			if(velocityRotation.z > -maxRotationSpeed)
+			{
 				velocityRotation.z -=  rotationRate;
 			}
 		}
-		if(!Input.GetKey(KeyCode.Q) && 
-		   !Input.GetKey(KeyCode.E))
+		if(!Input.GetKey(KeyCode.A) && 
+		   !Input.GetKey(KeyCode.D))
 		{
 			velocityRotation *= rotationFalloff;
 		}

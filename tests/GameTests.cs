@@ -49,6 +49,7 @@ public class GameTests
 		Assert.True(At(w[2], "Player").Y - forward.Y > 2 * (At(w[3], "Player").Y - At(w[2], "Player").Y));
 		Assert.InRange(At(Play("800,550", "s 30")[1], "Player").Y / forward.Y, -0.55f, -0.45f);
 		Assert.NotEqual(0, At(Play("800,550", "a 10", "w 10")[2], "Player").X, 1);
+		Assert.Equal(new[] { 295f, 85.6f }, Play("800,550", "a 30", "d 60").Skip(1).Select(l => At(l, @"Player \(.+?\)").Z));
 	}
 
 	[Fact]
