@@ -14,9 +14,9 @@ public class WorldController : MonoBehaviour
 
 	private float rotationTimer;
 	
-	private int score;
+	private long score;
 	public int scoreTimer;
-	public int scoreFactor = 5;
+	public long scoreFactor = 5;
 	public int scoreFactorIncreaseTime = 10;
 	public int scoreFactorIncreaseAmount = 2;
 	private int scoreFactorTimer;

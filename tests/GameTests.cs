@@ -70,6 +70,7 @@ public class GameTests
 		Assert.Equal(new[] { 5, 10, 30, 50, 60 }, lines.Skip(1).Select(l => Hud(l, "Score")));
 		Assert.Equal(N.Zero, At(lines[2], @"pSphere1 \(.+?\)"));
 		Assert.NotEqual(N.Zero, At(lines[3], @"pSphere1 \(.+?\)"));
+		Assert.Contains("Score 53687091150 ", Play("800,550", "9000")[1]);
 	}
 
 	[Fact]
