@@ -6,9 +6,9 @@ public class Menu : MonoBehaviour
 	void OnGUI () 
 	{
 		// Fixed pixel rects, so the buttons do not move with the screen size.
-		bool butt = GUI.Button(new Rect(700, 500, 200, 100), "Play");
+		bool play = GUI.Button(new Rect(700, 500, 200, 100), "Play");
 		bool quit = GUI.Button(new Rect(700, 650, 200, 100), "Quit");
-		if(butt == true)
+		if(play == true)
 		{
 			// "Main" must be listed in the build settings to load.
 			Application.LoadLevel("Main");
