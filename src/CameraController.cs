@@ -13,16 +13,16 @@ public class CameraController : MonoBehaviour
 		target = GameObject.Find ("Player").transform;
 		// Puts the camera on the ray from the sphere centre through the player, at 2 × distance
 		// times the player's distance from the centre.
-		transform.position = world.transform.position + (target.transform.position - world.transform.position) * 2 * distance;
-		transform.LookAt (world.transform.position);
+		transform.position = world.position + (target.position - world.position) * 2 * distance;
+		transform.LookAt (world.position);
 	}
 	
 	void Update () 
 	{
-		transform.position = world.transform.position + (target.transform.position - world.transform.position) * 2 * distance;
+		transform.position = world.position + (target.position - world.position) * 2 * distance;
 		// Clears roll before LookAt so the view stays level.
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, 0);
-		transform.LookAt (world.transform.position);
+		transform.LookAt (world.position);
 		transform.parent = target;
 	}
 }

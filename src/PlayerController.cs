@@ -108,17 +108,17 @@ public class PlayerController : MonoBehaviour
 			}
 			else
 			{
-				GameObject.Find("Ship_Mesh1").gameObject.GetComponent<Renderer>().enabled = true;
+				GameObject.Find("Ship_Mesh1").GetComponent<Renderer>().enabled = true;
 			}
 		}
 		else
 		{
-			GameObject.Find("Ship_Mesh1").gameObject.GetComponent<Renderer>().enabled = true;
+			GameObject.Find("Ship_Mesh1").GetComponent<Renderer>().enabled = true;
 		}
 
 		// velocity.y pitches the ship around the sphere centre, which moves it across the surface.
-		transform.RotateAround(world.transform.position, transform.right, velocity.y * Time.deltaTime);
-		transform.RotateAround(world.transform.position, transform.forward, velocity.x * Time.deltaTime);
+		transform.RotateAround(world.position, transform.right, velocity.y * Time.deltaTime);
+		transform.RotateAround(world.position, transform.forward, velocity.x * Time.deltaTime);
 		transform.Rotate(velocityRotation * Time.deltaTime, Space.Self);
 		
 		Debug.DrawLine (transform.position, transform.position + transform.forward * 20);

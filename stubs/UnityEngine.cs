@@ -62,7 +62,6 @@ namespace UnityEngine
 		public string name;
 		public List<Component> components = new();
 		public Transform transform;
-		public GameObject gameObject => this;
 
 		public GameObject(string name)
 		{
