@@ -21,7 +21,7 @@ public class PlayerController : MonoBehaviour
 
 	private Transform world;
 	private Vector2 velocity = Vector2.zero;
-	private Vector3 velocityRotation = Vector2.zero;
+	private Vector3 velocityRotation = Vector3.zero;
 
 	void Start () 
 	{

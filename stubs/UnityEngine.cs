@@ -13,7 +13,6 @@ namespace UnityEngine
 	{
 		public static Vector2 zero => default;
 		public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
-		public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
 	}
 
 	public record struct Vector3(float x, float y, float z)
